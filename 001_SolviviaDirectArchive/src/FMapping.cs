@@ -76,7 +76,7 @@ namespace Solvivia.DirectArchive
 
         private void LoadFieldsFromFile()
         {
-            Type shellAppType = Type.GetTypeFromProgID("Shell.Application");
+            Type shellAppType = typeof(Shell32.ShellClass);
             object shell = Activator.CreateInstance(shellAppType);
             string Folder = System.IO.Path.GetDirectoryName(this.lblFileName.Text);
             Shell32.Folder folder = (Shell32.Folder)shellAppType.InvokeMember("NameSpace",
