@@ -13,7 +13,7 @@ namespace DirectArchivUpload.Tests
 {
     /// <summary>
     /// Drives the program's windows in a test: closes each message box it meets and keeps its
-    /// text, and runs one step a timer tick while a dialog is open.
+    /// text, and runs one step a timer tick while a window is open.
     /// </summary>
     internal sealed class Ui : IDisposable
     {
@@ -32,8 +32,9 @@ namespace DirectArchivUpload.Tests
                     Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.Close();
                 }
-                else if (m_Steps.Count > 0)
-                    m_Steps.Dequeue()();
+                else if (m_Steps.Count > 0 && Application.OpenForms.Count > 0)
+                    // Run outside the tick: a step that opens a dialog would hold the timer.
+                    Application.OpenForms[0].BeginInvoke(m_Steps.Dequeue());
             };
             m_Timer.Start();
         }

@@ -42,7 +42,7 @@ namespace Solvivia.DirectArchive
                 }
                 if (arg.Equals("/SHOWSTEPS", StringComparison.OrdinalIgnoreCase))
                     s_ShowSteps = true;
-                else if (!arg.StartsWith("/"))
+                else if (!Regex.IsMatch(arg, @"(?i)^/(DLTFL$|PROFILE=|ARCHIVEFILENAME=)"))
                     bFiles = true;
             }
             if (bFiles)
@@ -108,7 +108,7 @@ namespace Solvivia.DirectArchive
                     sProfile = arg.Substring(9).Trim('"', ' ');
                 else if (arg.StartsWith("/ARCHIVEFILENAME=", StringComparison.OrdinalIgnoreCase))
                     sArchiveFileName = arg.Substring(17).Trim('"');
-                else if (!arg.StartsWith("/"))
+                else if (!arg.Equals("/SHOWSTEPS", StringComparison.OrdinalIgnoreCase))
                     files.Add(arg);
             }
             if (Config.ProfileList.Count == 0)

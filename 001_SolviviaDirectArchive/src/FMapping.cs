@@ -45,7 +45,8 @@ namespace Solvivia.DirectArchive
             iSeriesTypes.dictTypes.Add("4", "Zeit-Kurz");
             iSeriesTypes.dictTypes.Add("L", "Logisch");
 
-            if (m_mapping.Type == ProfileMapping.MappingType.TYPE_OUTLOOK) radioQuelle.Checked = true;
+            if (m_mapping.Type == ProfileMapping.MappingType.TYPE_FILE) radioQuelle.Checked = true;
+            else radioButton2.Checked = true;
             txtPCField.Text = m_mapping.PCField;
             cbxISeriesFeld.Text=m_mapping.iSeriesField ;
             lblFileName.Text = sFilename;

@@ -175,10 +175,11 @@ namespace Solvivia.DirectArchive
                     }
                     try
                     {
-                        // Built from the URL text box, not from profile.URL. WebRequest.Create
-                        // only parses the address and sends nothing. A malformed URI or
-                        // unsupported scheme throws and lands in the catch below.
-                        string sURL = tbxURL.Text +
+                        // Built from each profile's URL; saveProfileValues has written the text
+                        // box into the selected one. WebRequest.Create only parses the address and
+                        // sends nothing. A malformed URI or unsupported scheme throws and lands in
+                        // the catch below.
+                        string sURL = profile.URL +
                                  "/cgi-bin/DWCGI.PGM?OPCODE=CHECKSESS&SESSID=AAAAAAAAAAAAAAAAAAAAAA==";
                         WebRequest wreq = WebRequest.Create(sURL);
                    
@@ -219,10 +220,12 @@ namespace Solvivia.DirectArchive
 
         private void bttDeleteProfile_Click(object sender, EventArgs e)
         {
-            cbxProfile.Items.Remove(cbxProfile.SelectedItem);
+            object selected = cbxProfile.SelectedItem;
             // Delete is only enabled on non-default profiles, so index 0 always exists after
-            // removal.
+            // removal. It is selected first: on Mono, removing the selected item raises
+            // SelectedIndexChanged with no item selected.
             cbxProfile.SelectedIndex = 0;
+            cbxProfile.Items.Remove(selected);
         }
 
         private void cbxProfile_SelectedIndexChanged(object sender, EventArgs e)
