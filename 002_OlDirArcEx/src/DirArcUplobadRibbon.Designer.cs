@@ -12,6 +12,9 @@ namespace OlDirArcEx
         internal RibbonLabel label1;
         internal RibbonDropDown dropDownArc;
         internal RibbonSeparator separator1;
+        internal RibbonButton btnArchiveAll;
+        internal RibbonButton btnAllAttachments;
+        internal RibbonMenu menu1;
 
         public DirArcUplobadRibbon()
             : base(Globals.Factory.GetRibbonFactory())

@@ -157,16 +157,24 @@ namespace OlDirArcEx
             System.Diagnostics.Trace.TraceInformation("Archive All Attachments");
             if (mail != null)
             {
+                List<string> archived = new List<string>();
                 foreach (Outlook.Attachment oAttach in mail.Attachments)
                 {
-                    // ArchiveFile matches by name, so duplicate names are uploaded once per
-                    // matching pass, more than once in total.
+                    // ArchiveFile uploads every attachment of that name, so each name is passed
+                    // once and each attachment is uploaded once.
+                    if (archived.Contains(oAttach.FileName)) continue;
+                    archived.Add(oAttach.FileName);
                     ArchiveFile(oAttach.FileName); // one by one
                 }
             }
         }
 
         private void gallery1_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+
+        }
+
+        private void button_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
 
         }
