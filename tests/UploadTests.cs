@@ -85,17 +85,20 @@ namespace DirectArchivUpload.Tests
         }
 
         [Fact]
-        public void TheMappingWindowListsTheArchivesIndexFieldsFromTheServer()
+        public void TheMappingWindowListsTheArchivesIndexFieldsFromTheServerWithTheirTypes()
         {
             FMapping form = new FMapping { iSeriesURL = m_Server.Url, iSeriesArchive = "RECHNUNG", iSeriesUser = "demo", iSeriesPassword = "geheim",
                                            Mapping = new ProfileMapping(1, ProfileMapping.MappingType.TYPE_FILE, "", "", "", "") };
             string[] fields = null;
+            string format = null;
             using (Ui ui = new Ui(() =>
             {
                 ComboBox box = Ui.Get<ComboBox>(form, "cbxISeriesFeld");
                 box.DroppedDown = true;
                 fields = box.Items.Cast<string>().ToArray();
                 box.DroppedDown = false;
+                box.SelectedItem = "DATUM";
+                format = Ui.Get<Label>(form, "lblTyp").Text + " " + Ui.Get<Button>(form, "butTest").Visible;
                 form.DialogResult = DialogResult.Cancel;
             }))
             {
@@ -103,6 +106,8 @@ namespace DirectArchivUpload.Tests
                 Assert.Empty(ui.Messages);
             }
             Assert.Equal(new[] { "KUNDE", "BELEGNR", "DATUM", "ZEIT", "UHRZEIT", "ERLEDIGT" }, fields);
+            // A date field gets a format, with its Test button.
+            Assert.Equal("Datum True", format);
         }
     }
 }

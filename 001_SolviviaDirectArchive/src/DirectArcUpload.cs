@@ -26,7 +26,6 @@ namespace Solvivia.DirectArchive
         [STAThread]
         public static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
             bool bFiles = false;
             foreach (string arg in args)
             {
@@ -45,6 +44,7 @@ namespace Solvivia.DirectArchive
                 else if (!Regex.IsMatch(arg, @"(?i)^/(DLTFL$|PROFILE=|ARCHIVEFILENAME=)"))
                     bFiles = true;
             }
+            Application.EnableVisualStyles();
             if (bFiles)
                 upload(args);
             else

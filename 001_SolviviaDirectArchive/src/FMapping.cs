@@ -276,7 +276,7 @@ namespace Solvivia.DirectArchive
             {
                 var iSeriesType = dict_iSeriesTypes[cbxISeriesFeld.Text];
                 lblTyp.Text = iSeriesTypes.dictTypes[iSeriesType.type];
-                groupPCFormat.Visible=lblTypPC.Visible=cbxTypPC.Visible = iSeriesTypes.fieldNeedsTransform(iSeriesType.type);
+                groupPCFormat.Visible=lblTypPC.Visible=cbxTypPC.Visible=butTest.Visible=llbFormatRules.Visible = iSeriesTypes.fieldNeedsTransform(iSeriesType.type);
             }
         }
 
