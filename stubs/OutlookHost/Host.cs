@@ -75,8 +75,9 @@ namespace OutlookHost
         {
             s_AddIn = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "OlDirArcEx.dll"));
             Type type = s_AddIn.GetTypes().Single(t => typeof(OutlookAddInBase).IsAssignableFrom(t));
-            IEntryPoint addIn = (IEntryPoint)Activator.CreateInstance(type, new Factory(), new HostContext());
-            addIn.Initialize(new HostContext());
+            HostContext context = new HostContext();
+            IEntryPoint addIn = (IEntryPoint)Activator.CreateInstance(type, new Factory(), context);
+            addIn.Initialize(context);
         }
 
         /// <summary>Shows the mail in a new window and loads the add-in's ribbons for it.</summary>
