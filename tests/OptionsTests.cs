@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Solvivia.DirectArchive;
 using Solvivia.DirectArchive.Properties;
@@ -116,6 +120,87 @@ namespace DirectArchivUpload.Tests
             Ui.ReloadConfig();
             Assert.Equal(new[] { "Standard||http://127.0.0.1:1", "Mail|MAIL|http://127.0.0.1:1" },
                          Config.ProfileList.Select(p => p.Name + "|" + p.Archive + "|" + p.URL));
+        }
+
+        [Fact]
+        public void TheProfileNameWindowRefusesANameWithABadCharacterOrALeadingBlank()
+        {
+            foreach (string name in new[] { "a/b", " ab" })
+            {
+                FProfileName frm = new FProfileName(new List<Profile>(), null);
+                using (Ui ui = new Ui(Name(name), () => frm.DialogResult = DialogResult.Cancel))
+                {
+                    frm.ShowDialog();
+                    Assert.Equal(new[] { Resources.expProfileName }, ui.Messages);
+                }
+            }
+        }
+
+        /// <summary>Picks the file in the open file dialog.</summary>
+        private static void Choose(FileDialog dialog, string file)
+        {
+            Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+            ((ComboBox)field("fileNameComboBox")).Text = file;
+            ((Button)field("openSaveButton")).PerformClick();
+        }
+
+        [Fact]
+        public void TheChosenIconIsShownAndAFileThatIsNoImageShowsNone()
+        {
+            Config.save("demo", "", false, false, ConfigTests.Profiles("http://127.0.0.1:1"));
+            string image = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            using (Bitmap bitmap = new Bitmap(16, 16)) bitmap.Save(image, ImageFormat.Png);
+            File.WriteAllText(text, "kein Bild");
+            FOptions form = new FOptions();
+            Exception error = null;
+            Action chooseIcon = () => { try { Click(form, "bttSelectIcon"); } catch (Exception ex) { error = ex; } };
+            Func<string> shown = () => Ui.Get<TextBox>(form, "tbxIconPath").Text + "|" + Ui.Get<PictureBox>(form, "pbxIcon").Image?.Width;
+            string[] icons = new string[2];
+            try
+            {
+                using (new Ui(() => Ui.Get<TabControl>(form, "tcnOptions").SelectedIndex = 1,
+                              () => Ui.Get<ComboBox>(form, "cbxProfile").SelectedIndex = 1,
+                              chooseIcon, () => Choose(Ui.Get<OpenFileDialog>(form, "ofd"), image), () => icons[0] = shown(),
+                              chooseIcon, () => Choose(Ui.Get<OpenFileDialog>(form, "ofd"), text), () => icons[1] = shown(),
+                              () => form.DialogResult = DialogResult.Cancel))
+                    form.ShowDialog();
+            }
+            finally
+            {
+                File.Delete(image);
+                File.Delete(text);
+            }
+            Assert.Null(error);
+            Assert.Equal(new[] { image + "|16", text + "|" }, icons);
+        }
+
+        [Fact]
+        public void CancellingTheImportKeepsTheWindowWithItsEdits()
+        {
+            Config.save("demo", "", false, false, ConfigTests.Profiles("http://127.0.0.1:1"));
+            FOptions form = new FOptions();
+            string user = null;
+            Exception restart = null;
+            using (new Ui(() => Ui.Get<TextBox>(form, "tbxUser").Text = "neu",
+                          // A restart here in the test host throws.
+                          () => { try { Click(form, "btnImport"); } catch (Exception ex) { restart = ex; } },
+                          () => Application.OpenForms.Cast<Form>().Last().DialogResult = DialogResult.Cancel,
+                          () => { user = form.Visible ? Ui.Get<TextBox>(form, "tbxUser").Text : null; form.DialogResult = DialogResult.Cancel; }))
+                form.ShowDialog();
+            Assert.Null(restart);
+            Assert.Equal("neu", user);
+        }
+
+        [Fact]
+        public void ANewMappingAfterADeleteTakesAnIdThatNoOtherMappingHas()
+        {
+            Profile profile = new Profile("Post", "http://127.0.0.1:1", "MAIL", "");
+            foreach (string field in new[] { "ABSENDER", "BETREFF", "DATUM" })
+                profile.addMapping(new ProfileMapping(profile.getMappingNewID(), ProfileMapping.MappingType.TYPE_OUTLOOK, "From", field, "Zeichenkette", ""));
+            profile.deleteMapping(profile.Profiles[0]);
+            profile.addMapping(new ProfileMapping(profile.getMappingNewID(), ProfileMapping.MappingType.TYPE_OUTLOOK, "To", "EMPFAENGER", "Zeichenkette", ""));
+            Assert.Equal(3, profile.Profiles.Select(m => m.ID).Distinct().Count());
         }
 
         [Fact]

@@ -87,10 +87,11 @@ namespace DirectArchivUpload.Tests
         [Fact]
         public void TheMappingWindowListsTheArchivesIndexFieldsFromTheServerWithTheirTypes()
         {
-            FMapping form = new FMapping { iSeriesURL = m_Server.Url, iSeriesArchive = "RECHNUNG", iSeriesUser = "demo", iSeriesPassword = "geheim",
+            FMapping form = new FMapping { iSeriesURL = m_Server.Url, iSeriesArchive = "RECHNUNG", iSeriesUser = "muster", iSeriesPassword = "Kenn&Wort",
                                            Mapping = new ProfileMapping(1, ProfileMapping.MappingType.TYPE_FILE, "", "", "", "") };
             string[] fields = null;
             string format = null;
+            string[] formats = null;
             using (Ui ui = new Ui(() =>
             {
                 ComboBox box = Ui.Get<ComboBox>(form, "cbxISeriesFeld");
@@ -99,6 +100,7 @@ namespace DirectArchivUpload.Tests
                 box.DroppedDown = false;
                 box.SelectedItem = "DATUM";
                 format = Ui.Get<Label>(form, "lblTyp").Text + " " + Ui.Get<Button>(form, "butTest").Visible;
+                formats = Ui.Get<ComboBox>(form, "cbxTypPC").Items.Cast<string>().ToArray();
                 form.DialogResult = DialogResult.Cancel;
             }))
             {
@@ -108,6 +110,10 @@ namespace DirectArchivUpload.Tests
             Assert.Equal(new[] { "KUNDE", "BELEGNR", "DATUM", "ZEIT", "UHRZEIT", "ERLEDIGT" }, fields);
             // A date field gets a format, with its Test button.
             Assert.Equal("Datum True", format);
+            // Each offered format with a time keeps an afternoon time apart from the morning.
+            DateTime afternoon = new DateTime(2026, 12, 1, 15, 30, 5);
+            Assert.All(formats.Where(f => f.Contains("mm")), f => Assert.Equal("1530",
+                new ProfileMapping(1, ProfileMapping.MappingType.TYPE_FILE, "", "", "Zeit-Kurz", f).Convert(afternoon.ToString(f, System.Globalization.CultureInfo.InvariantCulture))));
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Solvivia.DirectArchive
             else
                 if (isUser)
                 {
-                    RegistryKey rgk = Registry.LocalMachine.OpenSubKey(R_DIRECTARCHIVE);
+                    using (RegistryKey rgk = Registry.LocalMachine.OpenSubKey(R_DIRECTARCHIVE))
                     if (rgk != null)
                         readProfileList(rgk, false);
                 }
@@ -134,7 +134,7 @@ namespace Solvivia.DirectArchive
         /// <param name="i">Current profile index.</param>
         private static void readProfile(int i, RegistryKey rgkParent)
         {
-            RegistryKey rgk1 = rgkParent.OpenSubKey(R_PROFILE + i);
+            using (RegistryKey rgk1 = rgkParent.OpenSubKey(R_PROFILE + i))
             if (rgk1 != null)
             {
                 Profile p = new Profile();
@@ -172,7 +172,7 @@ namespace Solvivia.DirectArchive
 
         private static ProfileMapping ReadProfileMappings(int nCurrProfile, RegistryKey rgkParent)
         {
-            RegistryKey rgkPm = rgkParent.OpenSubKey(R_PROFILEMAPPING + nCurrProfile);
+            using (RegistryKey rgkPm = rgkParent.OpenSubKey(R_PROFILEMAPPING + nCurrProfile))
             if (rgkPm != null)
             {
                 ProfileMapping p = new ProfileMapping();

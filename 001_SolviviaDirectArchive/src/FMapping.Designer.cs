@@ -248,8 +248,8 @@ namespace Solvivia.DirectArchive
             this.cbxTypPC.Items.AddRange(new object[] {
             "dd.MM.yyyy HH:mm",
             "dd.MM.yyyy",
-            "hh:mm",
-            "hh:mm:ss"});
+            "HH:mm",
+            "HH:mm:ss"});
             this.cbxTypPC.Location = new System.Drawing.Point(103, 347);
             this.cbxTypPC.Name = "cbxTypPC";
             this.cbxTypPC.Size = new System.Drawing.Size(136, 21);

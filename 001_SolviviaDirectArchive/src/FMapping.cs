@@ -71,7 +71,7 @@ namespace Solvivia.DirectArchive
             {
                 lblFileName.Text = ofd.FileName ;
                 sFilename= ofd.FileName;
-                LoadFieldsFromFile();
+                enableandAddOutlookFields();
             }
         }
 
@@ -183,7 +183,7 @@ namespace Solvivia.DirectArchive
                     return;
                 }
                 var url = new Uri(iSeriesURL);
-                var logonurl = string.Format("{0}://{1}/cgi-bin/dwlogon.pgm?user={2}&password={3}&LOGON=LOGON&MODE=1", url.Scheme, url.Authority, iSeriesUser, iSeriesPassword);
+                var logonurl = string.Format("{0}://{1}/cgi-bin/dwlogon.pgm?user={2}&password={3}&LOGON=LOGON&MODE=1", url.Scheme, url.Authority, Uri.EscapeDataString(iSeriesUser), Uri.EscapeDataString(iSeriesPassword));
                 var requestlogon = WebRequest.Create(logonurl);
                 using (WebResponse response = requestlogon.GetResponse())
                 {
@@ -213,7 +213,9 @@ namespace Solvivia.DirectArchive
                     using (BinaryReader reader = new BinaryReader(response.GetResponseStream()))
                     {
                         // read the static html
-                        Byte[] lb_Buffer = reader.ReadBytes(10000);
+                        MemoryStream ms = new MemoryStream();
+                        reader.BaseStream.CopyTo(ms);
+                        Byte[] lb_Buffer = ms.ToArray();
                         System.Text.Encoding enc = System.Text.Encoding.Default;
                         index = enc.GetString(lb_Buffer);
                     }
@@ -288,8 +290,15 @@ namespace Solvivia.DirectArchive
         void button1_Click_2(object sender, EventArgs e)
         {
             DateTime d = DateTime.Now;
-            string s = d.ToString(cbxTypPC.Text , System.Globalization.CultureInfo.InvariantCulture);
-            MessageBox.Show(s);
+            try
+            {
+                string s = d.ToString(cbxTypPC.Text , System.Globalization.CultureInfo.InvariantCulture);
+                MessageBox.Show(s);
+            }
+            catch (FormatException ex)
+            {
+                MessageBox.Show(ex.Message, "Fehler im Format", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -81,9 +81,8 @@ namespace Solvivia.DirectArchive
             // current year.
             labCopyright.Text = string.Format(labCopyright.Text, DateTime.Now.Year);
             List<string> installedVersions = GetInstalledVersions("{C671180F-25F7-4717-844F-C465AA8A54F9}");
-            // Assumes at least one installed product with this upgrade code. With none,
-            // installedVersions[0] throws.
-            string version = installedVersions[0] + " (" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + ")";
+            // Without an installed product with this upgrade code, only the assembly version is shown.
+            string version = (installedVersions.Count > 0 ? installedVersions[0] + " (" : "(") + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + ")";
             labVersion.Text = string.Format(labVersion.Text, version);
 
             // LinkData holds each target. All five link labels share llbSolvivia_LinkClicked,
@@ -268,6 +267,8 @@ namespace Solvivia.DirectArchive
                     if (tbxURL.Text.Length == 0) tbxURL.Text = sActURL;
                     tbxArchive.Text = m_SelectedProfile.Archive;
                     tbxIconPath.Text = m_SelectedProfile.IconPath;
+                    // Each branch below sets a new image, so the old one is released here.
+                    if (pbxIcon.Image != null) pbxIcon.Image.Dispose();
                     if (enabled)
                     {
                         bool picloaded = false;
@@ -362,7 +363,15 @@ namespace Solvivia.DirectArchive
                 tbxIconPath.Text = ofd.FileName;
                 // Disposes the old bitmap before replacing it, which releases the image resources.
                 if (pbxIcon.Image != null) pbxIcon.Image.Dispose();
-                pbxIcon.Image = new Bitmap(tbxIconPath.Text);
+                try
+                {
+                    pbxIcon.Image = new Bitmap(tbxIconPath.Text);
+                }
+                catch (Exception)
+                {
+                    // A file that is no readable image shows no picture.
+                    pbxIcon.Image = null;
+                }
                 pbxIcon.Refresh();
             }
         }
@@ -393,7 +402,14 @@ namespace Solvivia.DirectArchive
                 info.WorkingDirectory = DirectArcUpload.InstallPath;
                 // The "runas" verb asks for elevation before the /ConfigAll run starts.
                 info.Verb = "runas";
-                Process.Start(info);
+                try
+                {
+                    Process.Start(info);
+                }
+                catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+                {
+                    // The user declined the elevation; the settings stay saved for this user.
+                }
             }
         }
        private static List<string> GetInstalledVersions(string upgradeCode)
@@ -567,10 +583,11 @@ namespace Solvivia.DirectArchive
             dlg.Filter = "Registry Datei|*.reg";
             dlg.Title = "Importieren der Profile";
             if (dlg.ShowDialog() == DialogResult.OK)
+            {
                 ImportKey(dlg.FileName);
-            // The application restarts even if the dialog was cancelled, so the settings are
-            // reloaded from the registry.
-            System.Windows.Forms.Application.Restart();
+                // The application restarts, so the settings are reloaded from the registry.
+                System.Windows.Forms.Application.Restart();
+            }
         }
 
         private void btnExport_Click(object sender, EventArgs e)

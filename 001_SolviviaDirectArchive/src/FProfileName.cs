@@ -36,11 +36,12 @@ namespace Solvivia.DirectArchive
         {
             if (DialogResult == DialogResult.OK)
             {
-                if (!Regex.IsMatch(tbxProfileName.Text, @"^(?!=\s+)[^\\/:*?\""<>|]+"))
+                if (!Regex.IsMatch(tbxProfileName.Text, @"^(?!\s+)[^\\/:*?\""<>|]+$"))
                 {
                     e.Cancel = true;
                     MessageBox.Show( Solvivia.DirectArchive.Properties.Resources.expProfileName, "directarchiv Upload",
                                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return;
                 }
                 foreach (Profile p in m_ProfileList)
                 {
@@ -52,6 +53,7 @@ namespace Solvivia.DirectArchive
 
                             MessageBox.Show(Solvivia.DirectArchive.Properties.Resources.expProfileNameDuplicate, "directarchiv Upload",
                                               System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                            return;
                         }
                     }
                 }

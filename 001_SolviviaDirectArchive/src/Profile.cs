@@ -117,7 +117,10 @@ namespace Solvivia.DirectArchive
         }
         public int getMappingNewID()
         {
-            return profiles.Count + 1;
+            int id = profiles.Count;
+            foreach (ProfileMapping p in profiles)
+                id = Math.Max(id, p.ID);
+            return id + 1;
         }
         public void deleteMapping(ProfileMapping item)
         {

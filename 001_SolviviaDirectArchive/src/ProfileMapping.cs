@@ -221,6 +221,8 @@ namespace Solvivia.DirectArchive
                     MessageBox.Show("Fehler beim Konvertieren von " + p +
                         "mit Format " + this.fldTransformer +
                         " Fehlermeldung: " + e.ToString());
+                    // The raw value does not fit the archive's field, so nothing is uploaded.
+                    throw;
                 }
             }
             return res;

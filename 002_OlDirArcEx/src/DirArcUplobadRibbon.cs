@@ -104,7 +104,8 @@ namespace OlDirArcEx
                         string FileExtension = System.IO.Path.GetExtension(oAttach.FileName);
                         // The attachment's extension is appended to a fresh temp name, so the
                         // upload can tell the file type from the saved file.
-                        string FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetTempFileName() + FileExtension));
+                        string TempFile = System.IO.Path.GetTempFileName();
+                        string FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.Combine(System.IO.Path.GetTempPath(), TempFile + FileExtension));
                         oAttach.SaveAsFile(FilePath);
                         // The archive sees the original attachment name, not the temp file name.
                         args.Add("/ARCHIVEFILENAME=" + oAttach.FileName);
@@ -112,6 +113,8 @@ namespace OlDirArcEx
                         string[] arguments = new string[args.Count];
                         args.CopyTo(arguments);
                         DirectArcUpload.upload(arguments);
+                        // Deletes the empty file that reserved the temp name.
+                        File.Delete(TempFile);
                     }
                 }
             }
@@ -204,11 +207,14 @@ namespace OlDirArcEx
 
                     aMail = session.GetMessageFromID(strEntryID, ((Outlook.MAPIFolder)mail.Parent).StoreID, null);
 
-                    string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetTempFileName() + ".eml");
+                    string reservedFile = System.IO.Path.GetTempFileName();
+                    string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), reservedFile + ".eml");
                     // Ampersands are removed from the path before saving and uploading.
                     tempFile = tempFile.Replace("&", "");
 
                     aMail.SaveAs(tempFile, 1024);
+                    session.Logoff();
+                    File.Delete(reservedFile);
                     string strName = "Email";
                     if (mail.Subject != null)
                     {

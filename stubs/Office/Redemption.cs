@@ -16,6 +16,11 @@ namespace Redemption
             m_LoggedOn = true;
         }
 
+        public void Logoff()
+        {
+            m_LoggedOn = false;
+        }
+
         public RDOMail GetMessageFromID(string entryID, object entryIDStore, object flags)
         {
             MailItem mail;
