@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Solvivia.DirectArchive;
 using Solvivia.DirectArchive.Properties;
@@ -139,9 +138,8 @@ namespace DirectArchivUpload.Tests
         /// <summary>Picks the file in the open file dialog.</summary>
         private static void Choose(FileDialog dialog, string file)
         {
-            Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-            ((ComboBox)field("fileNameComboBox")).Text = file;
-            ((Button)field("openSaveButton")).PerformClick();
+            Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+            Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
         }
 
         [Fact]

@@ -44,10 +44,14 @@ namespace DirectArchivUpload.Tests
             m_Timer.Dispose();
         }
 
-        /// <summary>A private field of one of the program's windows.</summary>
+        /// <summary>A private field of one of the program's windows, or of a class it derives from.</summary>
         public static T Get<T>(object form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            for (Type type = form.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null) return (T)field.GetValue(form);
+            }
         }
 
         /// <summary>The profiles and settings as a new start of the program reads them.</summary>
