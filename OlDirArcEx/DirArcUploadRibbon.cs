@@ -9,14 +9,14 @@ using System.IO;
 
 namespace OlDirArcEx
 {
-    public partial class DirArcUplobadRibbon
+    public partial class DirArcUploadRibbon
     {
         /// <summary>
         /// Builds the dynamic ribbon content when the read inspector opens: one menu button per
         /// attachment of the open mail, then one drop-down entry per archive profile. Any exception
         /// is only traced, so a failure leaves the ribbon partly filled.
         /// </summary>
-        private void Ribbon1_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
+        private void DirArcUploadRibbon_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
         {
             try { 
                 System.Diagnostics.Trace.TraceInformation("Loading Ribbon... " + DateTime.Now.ToLongTimeString());

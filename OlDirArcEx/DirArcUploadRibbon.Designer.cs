@@ -4,7 +4,7 @@ namespace OlDirArcEx
     using System.ComponentModel;
     using Microsoft.Office.Tools.Ribbon;
 
-    public partial class DirArcUplobadRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
+    public partial class DirArcUploadRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
     {
         private System.ComponentModel.IContainer components;
         internal RibbonTab tab1;
@@ -16,7 +16,7 @@ namespace OlDirArcEx
         internal RibbonButton btnAllAttachments;
         internal RibbonMenu menu1;
 
-        public DirArcUplobadRibbon()
+        public DirArcUploadRibbon()
             : base(Globals.Factory.GetRibbonFactory())
         {
             this.InitializeComponent();
@@ -117,12 +117,12 @@ namespace OlDirArcEx
             this.menu1.OfficeImageId = "AttachItem";
             this.menu1.ShowImage = true;
             // 
-            // DirArcUplobadRibbon
+            // DirArcUploadRibbon
             // 
-            this.Name = "DirArcUplobadRibbon";
+            this.Name = "DirArcUploadRibbon";
             this.RibbonType = "Microsoft.Outlook.Mail.Read";
             this.Tabs.Add(this.tab1);
-            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.Ribbon1_Load);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.DirArcUploadRibbon_Load);
             this.tab1.ResumeLayout(false);
             this.tab1.PerformLayout();
             this.GroupDirArcUpload.ResumeLayout(false);
