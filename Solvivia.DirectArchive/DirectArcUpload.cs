@@ -190,7 +190,7 @@ namespace Solvivia.DirectArchive
                 return null;
             }
             if (!file.EndsWith(".eml", StringComparison.OrdinalIgnoreCase)) return null;
-            string header = (mapping.PCField == ProfileMapping.m_mappingoutlookStrings[ProfileMapping.OutlookFieldTpe.TYPE_SUBJECT] ? "Subject" : mapping.PCField) + ":";
+            string header = (mapping.PCField == ProfileMapping.m_mappingoutlookStrings[ProfileMapping.OutlookFieldType.TYPE_SUBJECT] ? "Subject" : mapping.PCField) + ":";
             string value = null;
             // The header ends at the first empty line; a line that starts with a blank continues
             // the header before it.

@@ -21,7 +21,7 @@ namespace Solvivia.DirectArchive
        private Button bttOK;
         private Button bttCancel;
         private Button bttForAll;
-        private ImageList ilsButtens;
+        private ImageList ilsButtons;
         private TabControl tcnOptions;
         private TabPage tpgArchive;
         private Button bttNewProfile;
@@ -90,7 +90,7 @@ namespace Solvivia.DirectArchive
             llbSolvivia.Links.Add(0, llbSolvivia.Text.Length, Resources.LinkSolvivia);
             llbFAQ.Links.Add(0, llbFAQ.Text.Length, Resources.LinkFAQ);
             llbNetviewer.Links.Add(0, llbNetviewer.Text.Length, Resources.LinkNetviewer);
-            llbSupport.Links.Add(0, llbSupport.Text.Length, Resources.LinkSuppport);
+            llbSupport.Links.Add(0, llbSupport.Text.Length, Resources.LinkSupport);
             llbEmail.Links.Add(0, llbEmail.Text.Length, Resources.LinkEmail);
         }
 
@@ -301,11 +301,11 @@ namespace Solvivia.DirectArchive
                                     iIconIndex++;
                                 if (iIconIndex > 9) iIconIndex = 6;
                             }
-                            pbxIcon.Image = ilsButtens.Images[iIconIndex];
+                            pbxIcon.Image = ilsButtons.Images[iIconIndex];
                         }
                     }
                     else
-                        pbxIcon.Image = ilsButtens.Images[3];
+                        pbxIcon.Image = ilsButtons.Images[3];
                 }
 
                 // Runs after the block above, so a default profile with an icon path replaces
@@ -425,9 +425,9 @@ namespace Solvivia.DirectArchive
            {
                // The length is passed by ref and overwritten by the call, so it is reset to the
                // buffer size on each pass.
-               int sbApacity = 512;
-               StringBuilder sbVersion = new StringBuilder(sbApacity);
-               MsiGetProductInfo(sb.ToString(), "VersionString", sbVersion, ref sbApacity);
+               int sbCapacity = 512;
+               StringBuilder sbVersion = new StringBuilder(sbCapacity);
+               MsiGetProductInfo(sb.ToString(), "VersionString", sbVersion, ref sbCapacity);
 
                installedKeys.Add(sbVersion.ToString());
            }
@@ -657,7 +657,7 @@ namespace Solvivia.DirectArchive
             this.bttOK = new System.Windows.Forms.Button();
             this.bttCancel = new System.Windows.Forms.Button();
             this.bttForAll = new System.Windows.Forms.Button();
-            this.ilsButtens = new System.Windows.Forms.ImageList(this.components);
+            this.ilsButtons = new System.Windows.Forms.ImageList(this.components);
             this.tcnOptions = new System.Windows.Forms.TabControl();
             this.tpgUser = new System.Windows.Forms.TabPage();
             this.cbxBatch = new System.Windows.Forms.CheckBox();
@@ -738,20 +738,20 @@ namespace Solvivia.DirectArchive
             this.bttForAll.UseVisualStyleBackColor = true;
             this.bttForAll.Click += new System.EventHandler(this.bttForAll_Click);
             // 
-            // ilsButtens
+            // ilsButtons
             // 
-            this.ilsButtens.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilsButtens.ImageStream")));
-            this.ilsButtens.TransparentColor = System.Drawing.Color.Fuchsia;
-            this.ilsButtens.Images.SetKeyName(0, "DeleteTable.bmp");
-            this.ilsButtens.Images.SetKeyName(1, "OpenFolder.bmp");
-            this.ilsButtens.Images.SetKeyName(2, "NewDocument.bmp");
-            this.ilsButtens.Images.SetKeyName(3, "SendToArchive.bmp");
-            this.ilsButtens.Images.SetKeyName(4, "No SendToArchiveMaske .bmp");
-            this.ilsButtens.Images.SetKeyName(5, "EditTable.bmp");
-            this.ilsButtens.Images.SetKeyName(6, "SendToArchive green.bmp");
-            this.ilsButtens.Images.SetKeyName(7, "SendToArchive blue.bmp");
-            this.ilsButtens.Images.SetKeyName(8, "SendToArchive red.bmp");
-            this.ilsButtens.Images.SetKeyName(9, "SendToArchive_yellow.bmp");
+            this.ilsButtons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilsButtons.ImageStream")));
+            this.ilsButtons.TransparentColor = System.Drawing.Color.Fuchsia;
+            this.ilsButtons.Images.SetKeyName(0, "DeleteTable.bmp");
+            this.ilsButtons.Images.SetKeyName(1, "OpenFolder.bmp");
+            this.ilsButtons.Images.SetKeyName(2, "NewDocument.bmp");
+            this.ilsButtons.Images.SetKeyName(3, "SendToArchive.bmp");
+            this.ilsButtons.Images.SetKeyName(4, "No SendToArchiveMaske .bmp");
+            this.ilsButtons.Images.SetKeyName(5, "EditTable.bmp");
+            this.ilsButtons.Images.SetKeyName(6, "SendToArchive green.bmp");
+            this.ilsButtons.Images.SetKeyName(7, "SendToArchive blue.bmp");
+            this.ilsButtons.Images.SetKeyName(8, "SendToArchive red.bmp");
+            this.ilsButtons.Images.SetKeyName(9, "SendToArchive_yellow.bmp");
             // 
             // tcnOptions
             // 
@@ -849,7 +849,7 @@ namespace Solvivia.DirectArchive
             // btnEditMapping
             // 
             resources.ApplyResources(this.btnEditMapping, "btnEditMapping");
-            this.btnEditMapping.ImageList = this.ilsButtens;
+            this.btnEditMapping.ImageList = this.ilsButtons;
             this.btnEditMapping.Name = "btnEditMapping";
             this.btnEditMapping.UseVisualStyleBackColor = true;
             this.btnEditMapping.Click += new System.EventHandler(this.btnEditMapping_Click);
@@ -857,7 +857,7 @@ namespace Solvivia.DirectArchive
             // btnNewMapping
             // 
             resources.ApplyResources(this.btnNewMapping, "btnNewMapping");
-            this.btnNewMapping.ImageList = this.ilsButtens;
+            this.btnNewMapping.ImageList = this.ilsButtons;
             this.btnNewMapping.Name = "btnNewMapping";
             this.btnNewMapping.UseVisualStyleBackColor = true;
             this.btnNewMapping.Click += new System.EventHandler(this.btnNewMapping_Click);
@@ -865,7 +865,7 @@ namespace Solvivia.DirectArchive
             // btnDeleteMapping
             // 
             resources.ApplyResources(this.btnDeleteMapping, "btnDeleteMapping");
-            this.btnDeleteMapping.ImageList = this.ilsButtens;
+            this.btnDeleteMapping.ImageList = this.ilsButtons;
             this.btnDeleteMapping.Name = "btnDeleteMapping";
             this.btnDeleteMapping.UseVisualStyleBackColor = true;
             this.btnDeleteMapping.Click += new System.EventHandler(this.btnDeleteMapping_Click);
@@ -909,7 +909,7 @@ namespace Solvivia.DirectArchive
             // bttRename
             // 
             resources.ApplyResources(this.bttRename, "bttRename");
-            this.bttRename.ImageList = this.ilsButtens;
+            this.bttRename.ImageList = this.ilsButtons;
             this.bttRename.Name = "bttRename";
             this.bttRename.UseVisualStyleBackColor = true;
             this.bttRename.Click += new System.EventHandler(this.bttRename_Click);
@@ -933,7 +933,7 @@ namespace Solvivia.DirectArchive
             // bttSelectIcon
             // 
             resources.ApplyResources(this.bttSelectIcon, "bttSelectIcon");
-            this.bttSelectIcon.ImageList = this.ilsButtens;
+            this.bttSelectIcon.ImageList = this.ilsButtons;
             this.bttSelectIcon.Name = "bttSelectIcon";
             this.bttSelectIcon.UseVisualStyleBackColor = true;
             this.bttSelectIcon.Click += new System.EventHandler(this.bttSelectIcon_Click);
@@ -941,7 +941,7 @@ namespace Solvivia.DirectArchive
             // bttNewProfile
             // 
             resources.ApplyResources(this.bttNewProfile, "bttNewProfile");
-            this.bttNewProfile.ImageList = this.ilsButtens;
+            this.bttNewProfile.ImageList = this.ilsButtons;
             this.bttNewProfile.Name = "bttNewProfile";
             this.toolTip1.SetToolTip(this.bttNewProfile, resources.GetString("bttNewProfile.ToolTip"));
             this.bttNewProfile.UseVisualStyleBackColor = true;
@@ -950,7 +950,7 @@ namespace Solvivia.DirectArchive
             // bttDeleteProfile
             // 
             resources.ApplyResources(this.bttDeleteProfile, "bttDeleteProfile");
-            this.bttDeleteProfile.ImageList = this.ilsButtens;
+            this.bttDeleteProfile.ImageList = this.ilsButtons;
             this.bttDeleteProfile.Name = "bttDeleteProfile";
             this.bttDeleteProfile.UseVisualStyleBackColor = true;
             this.bttDeleteProfile.Click += new System.EventHandler(this.bttDeleteProfile_Click);

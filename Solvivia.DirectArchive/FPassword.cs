@@ -13,7 +13,7 @@ namespace Solvivia.DirectArchive
             if (this.Width < iSolution)
                 this.Width = iSolution;
 
-            lblSystemConnected.Text = String.Format( Properties.Resources.txtlSystemConnected, Config.ProfileList[0].URL);
+            lblSystemConnected.Text = String.Format( Properties.Resources.txtSystemConnected, Config.ProfileList[0].URL);
             lblSystemConnected.Refresh();
             iSolution = lblSystemConnected.Left * 2 + lblSystemConnected.Width;
             if (this.Width < iSolution)

@@ -26,8 +26,8 @@ namespace Solvivia.DirectArchive
         /// <summary>
         /// Delegation to convert english to internal names
         /// </summary>
-        public static Dictionary<OutlookFieldTpe, String> m_mappingoutlookStrings
-            = new Dictionary<OutlookFieldTpe, string>();
+        public static Dictionary<OutlookFieldType, String> m_mappingoutlookStrings
+            = new Dictionary<OutlookFieldType, string>();
         /// <summary>
         /// Delegation to convert english to internal names
         /// </summary>
@@ -46,7 +46,7 @@ namespace Solvivia.DirectArchive
         /// <summary>
         /// identifies special fields for outlook to iseries mapping
         /// </summary>
-        public enum OutlookFieldTpe
+        public enum OutlookFieldType
         {
             /// <summary>
             /// represents a physical field name in the outlook of the mail item from
@@ -69,12 +69,12 @@ namespace Solvivia.DirectArchive
         /// <remarks>constructors equal to empty constructor</remarks>
         public ProfileMapping()
         {
-            ensureStatisMembers();
+            ensureStaticMembers();
         }
 /// <summary>
 /// sets main dictionary fields
 /// </summary>
-        private void ensureStatisMembers()
+        private void ensureStaticMembers()
         {
             if (m_mappingtypeStrings.Count == 0)
             {
@@ -83,11 +83,11 @@ namespace Solvivia.DirectArchive
             }
             if (m_mappingoutlookStrings.Count == 0)
             {
-                m_mappingoutlookStrings.Add(OutlookFieldTpe.TYPE_FROM, "From");
-                m_mappingoutlookStrings.Add(OutlookFieldTpe.TYPE_TO, "To");
-                m_mappingoutlookStrings.Add(OutlookFieldTpe.TYPE_CC, "CC");
-                m_mappingoutlookStrings.Add(OutlookFieldTpe.TYPE_BCC, "BCC");
-                m_mappingoutlookStrings.Add(OutlookFieldTpe.TYPE_SUBJECT, "Betreff");
+                m_mappingoutlookStrings.Add(OutlookFieldType.TYPE_FROM, "From");
+                m_mappingoutlookStrings.Add(OutlookFieldType.TYPE_TO, "To");
+                m_mappingoutlookStrings.Add(OutlookFieldType.TYPE_CC, "CC");
+                m_mappingoutlookStrings.Add(OutlookFieldType.TYPE_BCC, "BCC");
+                m_mappingoutlookStrings.Add(OutlookFieldType.TYPE_SUBJECT, "Betreff");
             }
 
             if (m_mappingSpecialStrings.Count == 0)
@@ -107,7 +107,7 @@ namespace Solvivia.DirectArchive
             this.m_id = id;
             this.m_iSeriesType = iSeriesType;
             this.m_fldConvert = transform;
-            ensureStatisMembers();
+            ensureStaticMembers();
         }
         /// <summary>
         /// which outlook field to map to
