@@ -160,7 +160,7 @@ namespace Solvivia.DirectArchive
                     int numberOfMappings = int.Parse(o.ToString());
                     for (int currMapping = 0; currMapping < numberOfMappings; currMapping++)
                     {
-                        ProfileMapping pm = ReadProfileMappings(currMapping, rgk1);
+                        ProfileMapping pm = ReadProfileMapping(currMapping, rgk1);
                         if (pm != null)
                             p.addMapping(pm);
 
@@ -170,13 +170,13 @@ namespace Solvivia.DirectArchive
             }
         }
 
-        private static ProfileMapping ReadProfileMappings(int nCurrProfile, RegistryKey rgkParent)
+        private static ProfileMapping ReadProfileMapping(int nCurrMapping, RegistryKey rgkParent)
         {
-            using (RegistryKey rgkPm = rgkParent.OpenSubKey(R_PROFILEMAPPING + nCurrProfile))
+            using (RegistryKey rgkPm = rgkParent.OpenSubKey(R_PROFILEMAPPING + nCurrMapping))
             if (rgkPm != null)
             {
                 ProfileMapping p = new ProfileMapping();
-                p.ID = nCurrProfile;
+                p.ID = nCurrMapping;
                 object o = rgkPm.GetValue(V_INDEX);
                 if (o != null)
                     p.iSeriesField = o.ToString();
@@ -226,11 +226,11 @@ namespace Solvivia.DirectArchive
                 rgk1.SetValue(V_ICON_PATH, profile.IconPath);
                 rgk1.SetValue(V_ARCHIVE, profile.Archive);
 
-                int mappings = profile.Profiles.Count;
+                int mappings = profile.Mappings.Count;
                 rgk1.SetValue(V_PROFILEMAPPING_COUNT, mappings);
-                for (int nCurrProfile = 0; nCurrProfile < mappings; nCurrProfile++)
+                for (int nCurrMapping = 0; nCurrMapping < mappings; nCurrMapping++)
                 {
-                    saveProfileMapping(nCurrProfile, profile.Profiles[nCurrProfile], rgk1);
+                    saveProfileMapping(nCurrMapping, profile.Mappings[nCurrMapping], rgk1);
                 }
             }
         }
@@ -286,10 +286,10 @@ namespace Solvivia.DirectArchive
         /// <param name="password">Password to store.</param>
         /// <param name="svPsswrd">Indicates whether the password have to be save in the regirty, or not.</param>
         public static void save(string user, string password, bool svPsswrd,
-                        bool bBatch, IList ProfileList)
+                        bool bBatch, IList profileList)
         {
             // Store the profileList into the Registry.
-            saveProfileList(ProfileList, Registry.CurrentUser);
+            saveProfileList(profileList, Registry.CurrentUser);
 
             using (RegistryKey rgk = Registry.CurrentUser.CreateSubKey(R_DIRECTARCHIVE))
             {
@@ -308,15 +308,15 @@ namespace Solvivia.DirectArchive
         /// </summary>
         /// <param name="rgkParent">Parent registry key.</param>
         /// <param name="profileList">List of Profiles to store</param>
-        protected static void saveProfileList(System.Collections.IList ProfileList, RegistryKey rgkParent)
+        protected static void saveProfileList(System.Collections.IList profileList, RegistryKey rgkParent)
         {
             Config.ProfileList.Clear();
             using (RegistryKey rgk = rgkParent.CreateSubKey(R_DIRECTARCHIVE))
             {
-                rgk.SetValue(V_PROFILE_COUNT, ProfileList.Count);
-                for (int i = 0; i < ProfileList.Count; i++)
+                rgk.SetValue(V_PROFILE_COUNT, profileList.Count);
+                for (int i = 0; i < profileList.Count; i++)
                 {
-                    Profile profile = (Profile)ProfileList[i];
+                    Profile profile = (Profile)profileList[i];
                     Config.ProfileList.Add(profile);
                     saveProfile(i, profile, rgk);
                 }

@@ -141,7 +141,7 @@ namespace Solvivia.DirectArchive
                         StringBuilder sURL = new StringBuilder(sBase + "dwcgi.pgm?PGM=DAARCFIL&APP=DIRARC&SESSID=" + sSess +
                             "&COMMAND=UPLOAD&Archive=" + Uri.EscapeDataString(profile.Archive) +
                             "&FILENAME=" + Uri.EscapeDataString(sArchiveFileName ?? Path.GetFileName(file)));
-                        foreach (ProfileMapping mapping in profile.Profiles)
+                        foreach (ProfileMapping mapping in profile.Mappings)
                         {
                             string value = indexValue(mapping, file);
                             if (value != null)

@@ -3,11 +3,11 @@ namespace Solvivia.DirectArchive
     partial class FMapping
     {
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.RadioButton radioButton2;
-        private System.Windows.Forms.RadioButton radioQuelle;
+        private System.Windows.Forms.RadioButton radioOutlook;
+        private System.Windows.Forms.RadioButton radioFile;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label lblFileName;
-        private System.Windows.Forms.Button bttSelectIcon;
+        private System.Windows.Forms.Button bttSelectFile;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button button2;
@@ -52,11 +52,11 @@ namespace Solvivia.DirectArchive
         {
             this.components = new System.ComponentModel.Container();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.radioQuelle = new System.Windows.Forms.RadioButton();
+            this.radioOutlook = new System.Windows.Forms.RadioButton();
+            this.radioFile = new System.Windows.Forms.RadioButton();
             this.label1 = new System.Windows.Forms.Label();
             this.lblFileName = new System.Windows.Forms.Label();
-            this.bttSelectIcon = new System.Windows.Forms.Button();
+            this.bttSelectFile = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this.btnOk = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
@@ -82,8 +82,8 @@ namespace Solvivia.DirectArchive
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.radioButton2);
-            this.groupBox1.Controls.Add(this.radioQuelle);
+            this.groupBox1.Controls.Add(this.radioOutlook);
+            this.groupBox1.Controls.Add(this.radioFile);
             this.groupBox1.Location = new System.Drawing.Point(11, 20);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(269, 45);
@@ -91,28 +91,28 @@ namespace Solvivia.DirectArchive
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Quelle";
             // 
-            // radioButton2
+            // radioOutlook
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Location = new System.Drawing.Point(102, 20);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(62, 17);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.TabStop = true;
-            this.radioButton2.Text = "Outlook";
-            this.radioButton2.UseVisualStyleBackColor = true;
+            this.radioOutlook.AutoSize = true;
+            this.radioOutlook.Location = new System.Drawing.Point(102, 20);
+            this.radioOutlook.Name = "radioOutlook";
+            this.radioOutlook.Size = new System.Drawing.Size(62, 17);
+            this.radioOutlook.TabIndex = 1;
+            this.radioOutlook.TabStop = true;
+            this.radioOutlook.Text = "Outlook";
+            this.radioOutlook.UseVisualStyleBackColor = true;
             // 
-            // radioQuelle
+            // radioFile
             // 
-            this.radioQuelle.AutoSize = true;
-            this.radioQuelle.Location = new System.Drawing.Point(7, 20);
-            this.radioQuelle.Name = "radioQuelle";
-            this.radioQuelle.Size = new System.Drawing.Size(50, 17);
-            this.radioQuelle.TabIndex = 0;
-            this.radioQuelle.TabStop = true;
-            this.radioQuelle.Text = "Datei";
-            this.radioQuelle.UseVisualStyleBackColor = true;
-            this.radioQuelle.CheckedChanged += new System.EventHandler(this.radioQuelle_CheckedChanged);
+            this.radioFile.AutoSize = true;
+            this.radioFile.Location = new System.Drawing.Point(7, 20);
+            this.radioFile.Name = "radioFile";
+            this.radioFile.Size = new System.Drawing.Size(50, 17);
+            this.radioFile.TabIndex = 0;
+            this.radioFile.TabStop = true;
+            this.radioFile.Text = "Datei";
+            this.radioFile.UseVisualStyleBackColor = true;
+            this.radioFile.CheckedChanged += new System.EventHandler(this.radioFile_CheckedChanged);
             // 
             // label1
             // 
@@ -131,16 +131,16 @@ namespace Solvivia.DirectArchive
             this.lblFileName.TabIndex = 2;
             this.lblFileName.Text = "label2";
             // 
-            // bttSelectIcon
+            // bttSelectFile
             // 
-            this.bttSelectIcon.Image = Solvivia.DirectArchive.Properties.Resources.search;
-            this.bttSelectIcon.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.bttSelectIcon.Location = new System.Drawing.Point(12, 72);
-            this.bttSelectIcon.Name = "bttSelectIcon";
-            this.bttSelectIcon.Size = new System.Drawing.Size(38, 34);
-            this.bttSelectIcon.TabIndex = 41;
-            this.bttSelectIcon.UseVisualStyleBackColor = true;
-            this.bttSelectIcon.Click += new System.EventHandler(this.bttSelectIcon_Click);
+            this.bttSelectFile.Image = Solvivia.DirectArchive.Properties.Resources.search;
+            this.bttSelectFile.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.bttSelectFile.Location = new System.Drawing.Point(12, 72);
+            this.bttSelectFile.Name = "bttSelectFile";
+            this.bttSelectFile.Size = new System.Drawing.Size(38, 34);
+            this.bttSelectFile.TabIndex = 41;
+            this.bttSelectFile.UseVisualStyleBackColor = true;
+            this.bttSelectFile.Click += new System.EventHandler(this.bttSelectFile_Click);
             // 
             // label3
             // 
@@ -159,7 +159,7 @@ namespace Solvivia.DirectArchive
             this.btnOk.TabIndex = 47;
             this.btnOk.Text = "&Ok";
             this.btnOk.UseVisualStyleBackColor = true;
-            this.btnOk.Click += new System.EventHandler(this.button1_Click);
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // button2
             // 
@@ -240,7 +240,7 @@ namespace Solvivia.DirectArchive
             this.lblTyp.TabIndex = 55;
             this.lblTyp.Text = "lblTyp";
             this.lblTyp.Visible = false;
-            this.lblTyp.Click += new System.EventHandler(this.label5_Click);
+            this.lblTyp.Click += new System.EventHandler(this.lblTyp_Click);
             // 
             // cbxTypPC
             // 
@@ -283,7 +283,7 @@ namespace Solvivia.DirectArchive
             this.butTest.TabIndex = 58;
             this.butTest.Text = "Test";
             this.butTest.UseVisualStyleBackColor = true;
-            this.butTest.Click += new System.EventHandler(this.button1_Click_2);
+            this.butTest.Click += new System.EventHandler(this.butTest_Click);
             // 
             // llbFormatRules
             // 
@@ -323,7 +323,7 @@ namespace Solvivia.DirectArchive
             this.Controls.Add(this.button2);
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.label3);
-            this.Controls.Add(this.bttSelectIcon);
+            this.Controls.Add(this.bttSelectFile);
             this.Controls.Add(this.lblFileName);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.groupBox1);

@@ -45,8 +45,8 @@ namespace Solvivia.DirectArchive
             iSeriesTypes.dictTypes.Add("4", "Zeit-Kurz");
             iSeriesTypes.dictTypes.Add("L", "Logisch");
 
-            if (m_mapping.Type == ProfileMapping.MappingType.TYPE_FILE) radioQuelle.Checked = true;
-            else radioButton2.Checked = true;
+            if (m_mapping.Type == ProfileMapping.MappingType.TYPE_FILE) radioFile.Checked = true;
+            else radioOutlook.Checked = true;
             txtPCField.Text = m_mapping.PCField;
             cbxISeriesFeld.Text=m_mapping.iSeriesField ;
             lblFileName.Text = sFilename;
@@ -57,7 +57,7 @@ namespace Solvivia.DirectArchive
             enableandAddOutlookFields();
         }
 
-        void bttSelectIcon_Click(object sender, EventArgs e)
+        void bttSelectFile_Click(object sender, EventArgs e)
         {
             try
             {
@@ -99,12 +99,12 @@ namespace Solvivia.DirectArchive
             }
         }
 
-        void button1_Click(object sender, EventArgs e)
+        void btnOk_Click(object sender, EventArgs e)
         {
            if (!ValidateChildren(ValidationConstraints.Enabled)) return;
            m_mapping.PCField = txtPCField.Text;
             m_mapping.iSeriesField = cbxISeriesFeld.Text;
-            if (radioQuelle.Checked) m_mapping.Type = ProfileMapping.MappingType.TYPE_FILE;
+            if (radioFile.Checked) m_mapping.Type = ProfileMapping.MappingType.TYPE_FILE;
             else m_mapping.Type = ProfileMapping.MappingType.TYPE_OUTLOOK;
             m_mapping.iSeriesFieldType = lblTyp.Text;
             if (iSeriesTypes.fieldNeedsTransform(m_mapping.iSeriesFieldType))
@@ -128,7 +128,7 @@ namespace Solvivia.DirectArchive
             }
         }
 
-        void txtiSeriesField_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        void cbxISeriesFeld_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (cbxISeriesFeld.Text.Trim() == "")
             {
@@ -137,15 +137,15 @@ namespace Solvivia.DirectArchive
             }
         }
 
-        void radioQuelle_CheckedChanged(object sender, EventArgs e)
+        void radioFile_CheckedChanged(object sender, EventArgs e)
         {
            enableandAddOutlookFields();
         }
 
         void enableandAddOutlookFields()
         {
-            var enableaddOutlook = !(radioQuelle.Checked);
-            bttSelectIcon.Enabled = !enableaddOutlook;
+            var enableaddOutlook = !(radioFile.Checked);
+            bttSelectFile.Enabled = !enableaddOutlook;
             listViewFields.Items.Clear();
 
             foreach (string s in ProfileMapping.m_mappingSpecialStrings.Values)
@@ -262,7 +262,7 @@ namespace Solvivia.DirectArchive
             }
         }
 
-        void label5_Click(object sender, EventArgs e)
+        void lblTyp_Click(object sender, EventArgs e)
         {
 
         }
@@ -287,7 +287,7 @@ namespace Solvivia.DirectArchive
 
         }
 
-        void button1_Click_2(object sender, EventArgs e)
+        void butTest_Click(object sender, EventArgs e)
         {
             DateTime d = DateTime.Now;
             try

@@ -556,7 +556,7 @@ namespace Solvivia.DirectArchive
             listMapping.Items.Clear();
             // Called on every profile change, so the list always shows only the mappings of
             // m_SelectedProfile.
-            foreach (ProfileMapping edt in m_SelectedProfile.Profiles)
+            foreach (ProfileMapping edt in m_SelectedProfile.Mappings)
             {
                 ListViewItem item = listMapping.Items.Add(edt.iSeriesField);
                 item.SubItems.Add(ProfileMapping.m_mappingtypeStrings[edt.Type]);

@@ -9,15 +9,15 @@ namespace Solvivia.DirectArchive
         {
             InitializeComponent();
             lblPassword.Text = String.Format(lblPassword.Text, Config.User);
-            int iSolution = lblPassword.Left * 2 + lblPassword.Width;
-            if (this.Width < iSolution)
-                this.Width = iSolution;
+            int iWidth = lblPassword.Left * 2 + lblPassword.Width;
+            if (this.Width < iWidth)
+                this.Width = iWidth;
 
             lblSystemConnected.Text = String.Format( Properties.Resources.txtSystemConnected, Config.ProfileList[0].URL);
             lblSystemConnected.Refresh();
-            iSolution = lblSystemConnected.Left * 2 + lblSystemConnected.Width;
-            if (this.Width < iSolution)
-                this.Width = iSolution;
+            iWidth = lblSystemConnected.Left * 2 + lblSystemConnected.Width;
+            if (this.Width < iWidth)
+                this.Width = iWidth;
         }
 
         private void FPassword_FormClosing(object sender, FormClosingEventArgs e)

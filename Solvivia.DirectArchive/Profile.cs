@@ -16,7 +16,7 @@ namespace Solvivia.DirectArchive
         private String m_URL = String.Empty;
         private String m_Archive = String.Empty;
         private String m_IconPath = String.Empty;
-        private List<ProfileMapping> profiles = new List<ProfileMapping>();
+        private List<ProfileMapping> mappings = new List<ProfileMapping>();
 
         #region Constructors
         /// <summary>
@@ -90,10 +90,10 @@ namespace Solvivia.DirectArchive
             {   m_IconPath = value;   }
         }
 
-        public List<ProfileMapping> Profiles
+        public List<ProfileMapping> Mappings
         {
-            get { return profiles; }
-            set { profiles = value; }
+            get { return mappings; }
+            set { mappings = value; }
         }
         #endregion
 
@@ -102,7 +102,7 @@ namespace Solvivia.DirectArchive
         public object Clone()
         {
             Profile profile = new Profile(Name, URL, Archive, IconPath);
-            foreach (ProfileMapping item in Profiles)
+            foreach (ProfileMapping item in Mappings)
                 profile.addMapping(item);
 
             return profile;
@@ -113,29 +113,29 @@ namespace Solvivia.DirectArchive
         #region IProfileMappings
         public void addMapping(ProfileMapping item)
         {
-            profiles.Add(item);
+            mappings.Add(item);
         }
         public int getMappingNewID()
         {
-            int id = profiles.Count;
-            foreach (ProfileMapping p in profiles)
+            int id = mappings.Count;
+            foreach (ProfileMapping p in mappings)
                 id = Math.Max(id, p.ID);
             return id + 1;
         }
         public void deleteMapping(ProfileMapping item)
         {
-            foreach (ProfileMapping p in profiles)
+            foreach (ProfileMapping p in mappings)
             {
                 if (p.ID == item.ID)
                 {
-                    profiles.Remove(p);
+                    mappings.Remove(p);
                     return;
                 }
             }
         }
         public void updateMapping(ProfileMapping item)
         {
-            foreach (ProfileMapping p in profiles)
+            foreach (ProfileMapping p in mappings)
             {
                 if (p.ID == item.ID)
                 {

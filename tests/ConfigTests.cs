@@ -41,7 +41,7 @@ namespace DirectArchivUpload.Tests
             Profile invoices = Config.ProfileList[1];
             Assert.Equal(new[] { "http://127.0.0.1:1", "RECHNUNG" }, new[] { invoices.URL, invoices.Archive });
             Assert.Equal(new[] { "DATUM|Änderungsdatum|TYPE_FILE|Datum|dd.MM.yyyy HH:mm", "KUNDE|From|TYPE_OUTLOOK|Zeichenkette|" },
-                         invoices.Profiles.Select(m => string.Join("|", m.iSeriesField, m.PCField, m.Type, m.iSeriesFieldType, m.fldTransformer)));
+                         invoices.Mappings.Select(m => string.Join("|", m.iSeriesField, m.PCField, m.Type, m.iSeriesFieldType, m.fldTransformer)));
 
             // A password that is not to be saved serves this run only.
             Config.save("demo", "geheim", false, false, Profiles("http://127.0.0.1:1"));

@@ -196,9 +196,9 @@ namespace DirectArchivUpload.Tests
             Profile profile = new Profile("Post", "http://127.0.0.1:1", "MAIL", "");
             foreach (string field in new[] { "ABSENDER", "BETREFF", "DATUM" })
                 profile.addMapping(new ProfileMapping(profile.getMappingNewID(), ProfileMapping.MappingType.TYPE_OUTLOOK, "From", field, "Zeichenkette", ""));
-            profile.deleteMapping(profile.Profiles[0]);
+            profile.deleteMapping(profile.Mappings[0]);
             profile.addMapping(new ProfileMapping(profile.getMappingNewID(), ProfileMapping.MappingType.TYPE_OUTLOOK, "To", "EMPFAENGER", "Zeichenkette", ""));
-            Assert.Equal(3, profile.Profiles.Select(m => m.ID).Distinct().Count());
+            Assert.Equal(3, profile.Mappings.Select(m => m.ID).Distinct().Count());
         }
 
         [Fact]
@@ -221,7 +221,7 @@ namespace DirectArchivUpload.Tests
                 Ui.ReloadConfig();
                 Assert.Equal(new[] { "Standard", "Rechnungen" }, Config.ProfileList.Select(p => p.Name));
                 Assert.Equal(new[] { "DATUM|Änderungsdatum|TYPE_FILE|dd.MM.yyyy HH:mm", "KUNDE|From|TYPE_OUTLOOK|" },
-                             Config.ProfileList[1].Profiles.Select(m => string.Join("|", m.iSeriesField, m.PCField, m.Type, m.fldTransformer)));
+                             Config.ProfileList[1].Mappings.Select(m => string.Join("|", m.iSeriesField, m.PCField, m.Type, m.fldTransformer)));
             }
             finally
             {
