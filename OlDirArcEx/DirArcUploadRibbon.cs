@@ -105,14 +105,12 @@ namespace OlDirArcEx
                         // The attachment's extension is appended to a fresh temp name, so the
                         // upload can tell the file type from the saved file.
                         string TempFile = System.IO.Path.GetTempFileName();
-                        string FilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.Combine(System.IO.Path.GetTempPath(), TempFile + FileExtension));
+                        string FilePath = TempFile + FileExtension;
                         oAttach.SaveAsFile(FilePath);
                         // The archive sees the original attachment name, not the temp file name.
                         args.Add("/ARCHIVEFILENAME=" + oAttach.FileName);
                         args.Add(FilePath);
-                        string[] arguments = new string[args.Count];
-                        args.CopyTo(arguments);
-                        DirectArcUpload.upload(arguments);
+                        DirectArcUpload.upload(args.ToArray());
                         // Deletes the empty file that reserved the temp name.
                         File.Delete(TempFile);
                     }
@@ -208,7 +206,7 @@ namespace OlDirArcEx
                     aMail = session.GetMessageFromID(strEntryID, ((Outlook.MAPIFolder)mail.Parent).StoreID, null);
 
                     string reservedFile = System.IO.Path.GetTempFileName();
-                    string tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), reservedFile + ".eml");
+                    string tempFile = reservedFile + ".eml";
                     // Ampersands are removed from the path before saving and uploading.
                     tempFile = tempFile.Replace("&", "");
 
@@ -239,9 +237,7 @@ namespace OlDirArcEx
 
                     args.Add("/ARCHIVEFILENAME=" + strName);
                     args.Add(tempFile);
-                    string[] arguments = new string[args.Count];
-                    args.CopyTo(arguments);
-                    DirectArcUpload.upload(arguments);
+                    DirectArcUpload.upload(args.ToArray());
                 }
             }
             catch (Exception ex)

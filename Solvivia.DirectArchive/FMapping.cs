@@ -150,15 +150,13 @@ namespace Solvivia.DirectArchive
 
             foreach (string s in ProfileMapping.m_mappingSpecialStrings.Values)
             {
-                var spec = s;
-                var o = listViewFields.Items.Add(spec);
+                listViewFields.Items.Add(s);
             }
             if (enableaddOutlook)
             {
                 foreach (string s in ProfileMapping.m_mappingoutlookStrings.Values)
                 {
-                    var spec = s;
-                    var o = listViewFields.Items.Add(spec);
+                    listViewFields.Items.Add(s);
                 }
             }
             else
@@ -191,8 +189,7 @@ namespace Solvivia.DirectArchive
                     {
                         // read the static html
                         Byte[] lb_Buffer = reader.ReadBytes(10000);
-                        System.Text.Encoding enc = System.Text.Encoding.Default;
-                        SESS = enc.GetString(lb_Buffer);
+                        SESS = System.Text.Encoding.Default.GetString(lb_Buffer);
                         if (Regex.IsMatch(SESS, @"(?i)(?<=ERROR=).+"))
                         {
                             Match matchmessage = Regex.Match(SESS, @"(?i)(?<=ERROR=).+");
@@ -216,8 +213,7 @@ namespace Solvivia.DirectArchive
                         MemoryStream ms = new MemoryStream();
                         reader.BaseStream.CopyTo(ms);
                         Byte[] lb_Buffer = ms.ToArray();
-                        System.Text.Encoding enc = System.Text.Encoding.Default;
-                        index = enc.GetString(lb_Buffer);
+                        index = System.Text.Encoding.Default.GetString(lb_Buffer);
                     }
                 }
 

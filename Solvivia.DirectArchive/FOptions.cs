@@ -597,7 +597,7 @@ namespace Solvivia.DirectArchive
             dlg.Title = "Exportieren der Profile";
             dlg.FileName = "profiles.reg";
             if (dlg.ShowDialog() == DialogResult.OK)
-                ExportKey(@"HKEY_CURRENT_USER\SOFTWARE\Solvivia\DirectArchivUpload", @dlg.FileName);
+                ExportKey(@"HKEY_CURRENT_USER\" + Config.R_DIRECTARCHIVE, dlg.FileName);
         }
 
         public void ExportKey(string RegKey, string SavePath)
@@ -605,11 +605,9 @@ namespace Solvivia.DirectArchive
             // The quotes keep paths with spaces as a single regedit argument.
             string save_path = "\"" + SavePath + "\"";
             string reg_key = "\"" + RegKey + "\"";
-            Process reg = new Process();
+            Process reg = null;
             try
             {
-                reg.StartInfo.FileName = "regedit.exe";
-                reg.StartInfo.UseShellExecute = false;
                 //handles the export of the key
                 reg = Process.Start("regedit.exe", "/e " + save_path + " " + reg_key);
                 // Waits so that the completion message appears only after regedit has finished
@@ -625,11 +623,9 @@ namespace Solvivia.DirectArchive
          public void ImportKey(string LoadPath) 
          { 
              string load_path = "\"" + LoadPath + "\""; 
-             Process reg = new Process(); 
+             Process reg = null; 
              try
              {
-                 reg.StartInfo.FileName = "regedit.exe"; 
-                 reg.StartInfo.UseShellExecute = false; 
                  //handles the import of the .reg file 
                  reg = Process.Start("regedit.exe", "/i " + load_path); 
                  // Waits for regedit so that the restart in btnImport_Click reads the imported
