@@ -354,7 +354,7 @@ namespace Solvivia.DirectArchive
                 // The try block guards against an empty or invalid path in the icon text box. The
                 // dialog still opens with its defaults.
                 ofd.InitialDirectory = Path.GetDirectoryName(tbxIconPath.Text);
-                ofd.FileName = Path.GetFileName(tbxIconPath.Text);;
+                ofd.FileName = Path.GetFileName(tbxIconPath.Text);
             }
             catch{}
 

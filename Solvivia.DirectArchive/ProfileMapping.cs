@@ -187,7 +187,7 @@ namespace Solvivia.DirectArchive
 
         #endregion
         /// <summary>
-        /// internal calling method for applyTransformation
+        /// converts a PC field value into the form of the iSeries field type
         /// </summary>
         internal String Convert(String p)
         {
